@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using log4net;
-using GhostscriptSharp.Settings;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Hikari_FAX_Denwa_CTI.Properties;

@@ -22,7 +22,6 @@ using MailKit.Search;
 using MimeKit;
 using MimeKit.Utils;
 using Newtonsoft.Json;
-using GhostscriptSharp;
 
 namespace Hikari_FAX_Denwa_CTI
 {

@@ -12,7 +12,6 @@ namespace Hikari_FAX_Denwa_CTI
     using FAXCOMEXLib;
     using System.Data.Common;
     using System.ServiceModel;
-    using GhostscriptSharp;
     using AutoUpdaterDotNET;
 
     public partial class Main : System.Windows.Forms.Form

@@ -1,7 +1,6 @@
 namespace Hikari_FAX_Denwa_CTI
 {
     using AutoUpdaterDotNET;
-    using GhostscriptSharp;
     using MailKit.Net.Imap;
     using MailKit.Net.Pop3;
     using MailKit.Search;

@@ -132,6 +132,13 @@ namespace Hikari_FAX_Denwa_CTI
                 // A database file in AppData takes priority. Otherwise the built-in connection
                 // string is used. The AppData path may differ from the C: default, so it is always
                 // rebuilt here.
+                // 初回起動時は、exe の横の雛形データベースをアプリケーションデータフォルダへコピーして使う
+                String template_db = Path.Combine(Application.StartupPath, "hd_fax_cti.sdf");
+                if (!System.IO.File.Exists(folder_Apllication_Data) && System.IO.File.Exists(template_db))
+                {
+                    System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTI");
+                    System.IO.File.Copy(template_db, folder_Apllication_Data);
+                }
                 if (System.IO.File.Exists(folder_Apllication_Data))
                 {
                     Hikari_FAX_Denwa_CTI.Properties.Settings.Default.App_Data = "Data Source=" + folder_Apllication_Data;
@@ -249,7 +256,7 @@ namespace Hikari_FAX_Denwa_CTI
                 {
                     // Substring match: any file whose path contains the database name or "\Logs"
                     // is kept, and everything else under the folder and its subfolders is deleted.
-                    if (fname.IndexOf("hd_fax_cti.sdf") < 0 && fname.IndexOf(@"\Logs") < 0)
+                    if (fname.IndexOf("hd_fax_cti.sdf") < 0 && fname.Replace('/', '\\').IndexOf(@"\Logs") < 0)
                     {
                         System.IO.File.Delete(fname);
                     }

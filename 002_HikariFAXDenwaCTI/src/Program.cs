@@ -132,8 +132,8 @@ namespace Hikari_FAX_Denwa_CTI
                 // A database file in AppData takes priority. Otherwise the built-in connection
                 // string is used. The AppData path may differ from the C: default, so it is always
                 // rebuilt here.
-                // 初回起動時は、exe の横の雛形データベースをアプリケーションデータフォルダへコピーして使う
-                String template_db = Path.Combine(Application.StartupPath, "hd_fax_cti.sdf");
+                // 初回起動時は、カレントフォルダ（exe の横）の雛形データベースをアプリケーションデータフォルダへコピーして使う
+                String template_db = @".\hd_fax_cti.sdf";
                 if (!System.IO.File.Exists(folder_Apllication_Data) && System.IO.File.Exists(template_db))
                 {
                     System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\AGRIMO.JP\ひかりFAX電話CTI");

@@ -20,7 +20,6 @@ namespace HikariFAXDenwaCTI.Tests
         public static readonly string AppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/AGRIMO.JP/ひかりFAX電話CTI";
         public static readonly string LiveDb = AppDataFolder + "/hd_fax_cti.sdf";
 
-        private static bool logConfigured;
         private readonly object sync = new object();
         private readonly List<string> messages = new List<string>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
@@ -59,11 +58,8 @@ namespace HikariFAXDenwaCTI.Tests
         {
             if (newUser) NewUser();
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            if (!logConfigured)
-            {
-                log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hikari_FAX_Denwa_CTI.exe.config")));
-                logConfigured = true;
-            }
+            // ログのフォルダを消した後なので、毎回 log4net を設定し直してログファイルを開き直す
+            log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hikari_FAX_Denwa_CTI.exe.config")));
             answerThread = new Thread(AnswerLoop) { IsBackground = true };
             answerThread.Start();
             uiThread = new Thread(() => typeof(Main).Assembly.EntryPoint.Invoke(null, null));
@@ -90,11 +86,16 @@ namespace HikariFAXDenwaCTI.Tests
         {
             if (Running && MainForm != null)
             {
+                // Mono ではバルーン表示中にメインフォームを閉じると Application.Run が戻らないことがあるので、先に閉じる
+                foreach (Form balloon in OpenForms<Form>().Where(f => f.GetType().Name == "BalloonWindow"))
+                {
+                    UI(balloon, () => balloon.Close());
+                }
                 ClickMenu("終了ToolStripMenuItem");
             }
             if (uiThread != null && !uiThread.Join(TimeSpan.FromSeconds(60)))
             {
-                throw new TimeoutException("プログラムが終了しません");
+                throw new TimeoutException("プログラムが終了しません: " + string.Join(", ", OpenForms<Form>().Select(f => f.GetType().Name + "'" + f.Text + "'")));
             }
             stopAnswering = true;
         }
@@ -190,7 +191,8 @@ namespace HikariFAXDenwaCTI.Tests
                 }
                 foreach (Form box in boxes)
                 {
-                    if (answered.Contains(box)) continue;
+                    // 表示されてから答える（ハンドルが無いと BeginInvoke できない）
+                    if (answered.Contains(box) || !box.IsHandleCreated) continue;
                     answered.Add(box);
                     string caption = box.Text;
                     string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);

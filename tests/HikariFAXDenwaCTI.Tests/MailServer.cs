@@ -38,6 +38,7 @@ namespace HikariFAXDenwaCTI.Tests
                 "ssl = no",
                 "disable_plaintext_auth = no",
                 "auth_mechanisms = plain login",
+                "auth_failure_delay = 0",
                 "mail_location = maildir:" + dir + "/mail/%u",
                 "default_login_user = dovenull",
                 "default_internal_user = dovecot",

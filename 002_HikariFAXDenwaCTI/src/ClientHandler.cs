@@ -168,12 +168,12 @@ namespace Hikari_FAX_Denwa_CTI
             string MY_DOCUMENT_PATH = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
             string db_path;
-            db_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
+            db_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
 
             if (File.Exists(db_path))
             {
               //DBファイルをバックアップフォルダへコピーし、各テーブルのデータを反映
-              File.Copy(".\\hd_fax_cti.sdf", MY_DOCUMENT_PATH + "\\Hikari FAX Denwa CTI\\db_backup\\hd_fax_cti.sdf", true);
+              File.Copy(db_path, MY_DOCUMENT_PATH + "\\Hikari FAX Denwa CTI\\db_backup\\hd_fax_cti.sdf", true);
 
               CopyData_kokyaku_from_CurrentDB_to_BackupDB();
               CopyData_taiou_rireki_from_CurrentDB_to_BackupDB();
@@ -960,7 +960,7 @@ namespace Hikari_FAX_Denwa_CTI
       {
         string path = "";
         string MY_DOCUMENT_PATH = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-        string DB_FILE = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
+        string DB_FILE = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
         string DesktopPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
         if (text.StartsWith("{DB}"))

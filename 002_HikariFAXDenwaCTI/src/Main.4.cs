@@ -654,7 +654,8 @@ namespace Hikari_FAX_Denwa_CTI
                                 imap.AuthenticationMechanisms.Remove("XOAUTH2");
 
 
-                                imap.Authenticate(Settings.Default.IMAP4_AccountNM2, Settings.Default.MPasswd2);
+                                // IMAPアカウント名が未入力時は、ログオン情報のアカウント名を使用する（設定画面の注意書きと受信チェックと同じ）
+                                imap.Authenticate(string.IsNullOrEmpty(Settings.Default.IMAP4_AccountNM2) ? Settings.Default.AccountNM2 : Settings.Default.IMAP4_AccountNM2, Settings.Default.MPasswd2);
 
                                 // INBOX ファイル保存
                                 save_mail2_imap(imap.Inbox, "1");

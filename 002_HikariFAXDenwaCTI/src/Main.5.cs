@@ -654,7 +654,8 @@ namespace Hikari_FAX_Denwa_CTI
                                 client.Connect(Hikari_FAX_Denwa_CTI.Properties.Settings.Default.RecvSvr_Addr3, int.Parse(Hikari_FAX_Denwa_CTI.Properties.Settings.Default.RecvSvr_Port3), sso);
                                 // Note: since we don't have an OAuth2 token, disable the XOAUTH2 authentication mechanism.
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
-                                client.Authenticate(Hikari_FAX_Denwa_CTI.Properties.Settings.Default.IMAP4_AccountNM3, Hikari_FAX_Denwa_CTI.Properties.Settings.Default.MPasswd3);
+                                // IMAPアカウント名が未入力時は、ログオン情報のアカウント名を使用する（設定画面の注意書きと受信チェックと同じ）
+                                client.Authenticate(string.IsNullOrEmpty(Hikari_FAX_Denwa_CTI.Properties.Settings.Default.IMAP4_AccountNM3) ? Hikari_FAX_Denwa_CTI.Properties.Settings.Default.AccountNM3 : Hikari_FAX_Denwa_CTI.Properties.Settings.Default.IMAP4_AccountNM3, Hikari_FAX_Denwa_CTI.Properties.Settings.Default.MPasswd3);
 
                                 /////////////////////////////////////////////
                                 //「受信BOX」のフォルダを取得して保存

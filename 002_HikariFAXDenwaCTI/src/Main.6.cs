@@ -499,7 +499,8 @@ namespace Hikari_FAX_Denwa_CTI
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
 
                                 // ユーザ名/パスワードによる認証
-                                client.Authenticate(Settings.Default.IMAP4_AccountNM, Settings.Default.MPasswd);
+                                // IMAPアカウント名が未入力時は、ログオン情報のアカウント名を使用する（設定画面の注意書きと受信チェックと同じ）
+                                client.Authenticate(String.IsNullOrEmpty(Settings.Default.IMAP4_AccountNM) ? Settings.Default.AccountNM : Settings.Default.IMAP4_AccountNM, Settings.Default.MPasswd);
 
                                 save_mail_imap(client.Inbox, "1");
 

@@ -87,9 +87,15 @@ namespace Hikari_FAX_Denwa_CTI
             {
                 lock (thisLock_fax)    // 同時に1つのみ実行
                 {
-                    // 終了命令が出ていたら、終了する
+                    // 終了命令が出ていたら、FAXサーバーとの接続を切って終了する（復帰時に接続し直す）
                     if (thread_fax_abort)
                     {
+                        if (fxs != null)
+                        {
+                            fxs.Disconnect();
+                            fxs = null;
+                            logger.Debug("FAXサーバーとの接続を切りました。");
+                        }
                         throw new MyExitException();
                     }
 

@@ -175,7 +175,7 @@ namespace Hikari_FAX_Denwa_CTI
                     FAX_data_send_by_json(in_time, kbn, fax_id);
                     if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Oshirase == "1" || (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Oshirase == "2" && ret == 1))     // FAX送受信通知を行う
                     {
-                        if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Oshirase_FAX == "1" || Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Oshirase_FAX == "2")
+                        if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Oshirase_FAX == "1" || Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Oshirase_FAX == "3")
                         {
                             if (!send_fax_mail(in_time, kbn, kenmei, fax_id, sx_fax_no, rx_fax_no, pages, size, device_name, tran_start, tran_end, null, objFaxOutgoingMessage))
                             {
@@ -185,7 +185,7 @@ namespace Hikari_FAX_Denwa_CTI
                     }
                     if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_Oshirase == "1" || (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_Oshirase == "2" && ret == 1))     // FAX送受信通知を行う
                     {
-                        if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_Oshirase_FAX == "1" || Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_Oshirase_FAX == "2")
+                        if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_Oshirase_FAX == "1" || Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_Oshirase_FAX == "3")
                         {
                             if (!send_fax_line(in_time, kbn, kenmei, fax_id, sx_fax_no, rx_fax_no, pages, size, device_name, tran_start, tran_end, null, objFaxOutgoingMessage))
                             {
@@ -364,6 +364,7 @@ namespace Hikari_FAX_Denwa_CTI
                     if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.chk_mail_tsuuchi_houhou == "1")     // メール通知方法に組み込み件名・本文を使用
                     {
                         midasi = Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Mail_Title_FAX;
+                        pSendMode = "2";    // 組み込み本文はテキスト（テンプレートのHTMLモードを引き継がない）
                         honbun = "★ひかりFAX電話CTI　ＦＡＸ送受信通知★\r\n";
                         honbun += "\r\n";
                         honbun += "FAX日時    ：" + tmp_datetime.ToString("yyyy年MM月dd日 HH時mm分ss秒") + "\r\n";

@@ -113,7 +113,7 @@ namespace Hikari_FAX_Denwa_CTI
                     string Line_Title = "";
                     string Line_Message = "";
                     // "1" selects the fixed notice format; any other value uses the subject and
-                    // body template from M_SOUSHIN_BUNSHO_FAX.
+                    // body template from M_SOUSHIN_BUNSHO_FAX_LINE.
                     if (Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_chk_tsuuchi_houhou == "1")
                     {
                         Line_Title = Hikari_FAX_Denwa_CTI.Properties.Settings.Default.Line_Title_FAX;
@@ -134,7 +134,7 @@ namespace Hikari_FAX_Denwa_CTI
                     {
                         // get_fax_info shows its own error box, so this path returns without the
                         // LINE error message.
-                        if (get_fax_info() == false)
+                        if (get_fax_info("M_SOUSHIN_BUNSHO_FAX_LINE") == false)
                         {
                             Cursor.Current = Cursors.Default;
                             return false;
@@ -390,11 +390,12 @@ namespace Hikari_FAX_Denwa_CTI
         }
 
         /// <summary>
-        /// Loads the fax notice template from the first row of M_SOUSHIN_BUNSHO_FAX into pKenmei,
-        /// pHonbun and pSendMode. Returns false only when the query throws; an Open failure throws
-        /// to the caller.
+        /// Loads the fax notice template from the first row of the given table (the mail template
+        /// M_SOUSHIN_BUNSHO_FAX, or the LINE template M_SOUSHIN_BUNSHO_FAX_LINE, which has no
+        /// Send_Mode and so gives "2") into pKenmei, pHonbun and pSendMode. Returns false only when
+        /// the query throws; an Open failure throws to the caller.
         /// </summary>
-        private bool get_fax_info()
+        private bool get_fax_info(string table = "M_SOUSHIN_BUNSHO_FAX")
         {
             bool result = false;
 
@@ -402,7 +403,7 @@ namespace Hikari_FAX_Denwa_CTI
             conn.Open();
             try
             {
-                string sql = "SELECT * FROM M_SOUSHIN_BUNSHO_FAX" + "\r\n";
+                string sql = "SELECT * FROM " + table + "\r\n";
                 DataSet dataSet = new DataSet();
                 using (SqlCeDataAdapter adapter = new SqlCeDataAdapter(sql, conn))
                 {
@@ -414,7 +415,7 @@ namespace Hikari_FAX_Denwa_CTI
                 {
                     pKenmei = dataSet.Tables[0].Rows[0]["Kenmei"].ToString();
                     pHonbun = dataSet.Tables[0].Rows[0]["Honbun"].ToString();
-                    pSendMode = dataSet.Tables[0].Rows[0]["Send_Mode"].ToString();
+                    pSendMode = dataSet.Tables[0].Columns.Contains("Send_Mode") ? dataSet.Tables[0].Rows[0]["Send_Mode"].ToString() : "2";
                 }
                 else
                 {
@@ -488,7 +489,9 @@ namespace Hikari_FAX_Denwa_CTI
 
         /// <summary>
         /// Saves or updates one fax history row keyed by customer id and fax_bi. Returns 1 when
-        /// saved, 0 when a received fax has no sender number, and -1 on any failure.
+        /// saved for a registered customer, 0 when saved under "-99999" or when a received fax has
+        /// no sender number, and -1 on any failure; the notices for registered customers only
+        /// (Oshirase "2") go out on 1.
         /// </summary>
         private int Hozon_to_DB_fax_rireki(string fax_bi, string kbn, string kenmei, string fax_id, string sx_fax_no, string rx_fax_no, int pages, int size, string device_name, string tran_start, string tran_end)
         {
@@ -568,7 +571,7 @@ namespace Hikari_FAX_Denwa_CTI
                     }
                 }
 
-                result = 1;
+                result = (id == "-99999") ? 0 : 1;
             }
             catch (System.Exception e)
             {

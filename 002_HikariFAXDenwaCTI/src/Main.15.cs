@@ -21,6 +21,9 @@ namespace Hikari_FAX_Denwa_CTI
         //  FAXサーバー（接続後はイベントを受け取るために保持する）
         private FaxServer fxs = null;
 
+        //  送信トレイへのジョブ追加イベントが p_m2f_bi を受け取ったら立つ
+        private System.Threading.AutoResetEvent m2f_job_added = new System.Threading.AutoResetEvent(false);
+
         /// <summary>
         /// メールtoFAXの送信
         /// 文書を設定してFAXサーバーへ送信します。失敗した場合はm2f履歴をエラーにします
@@ -48,9 +51,13 @@ namespace Hikari_FAX_Denwa_CTI
                 {
                     //送信トレイに追加されたジョブをこのメールの履歴に書き込む
                     p_m2f_bi = m2f.m2f_bi;
+                    m2f_job_added.Reset();
 
                     //送信
                     fxd.ConnectedSubmit(fxs);
+
+                    //ジョブ追加イベントがこの履歴キーを受け取るまで、次の送信で p_m2f_bi を変えない
+                    m2f_job_added.WaitOne(10000);
                     logger.Debug("FAX送信 m2f_bi = " + m2f.m2f_bi);
 
                     ret = true;
@@ -77,7 +84,7 @@ namespace Hikari_FAX_Denwa_CTI
 
         /// <summary>
         /// FAXを受け取るスレッドタイマー
-        /// ローカルのFAXサーバーに一度だけ接続し、FAXサーバーのイベントを受け取ります
+        /// ローカルのFAXサーバーに一度だけ接続し、FAXサーバーのイベントを受け取ります（終了命令で接続を切ります）
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>

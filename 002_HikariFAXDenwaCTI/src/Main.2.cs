@@ -206,9 +206,9 @@ namespace Hikari_FAX_Denwa_CTI
                                 //XOAUTH認証を無効する
                                 client.AuthenticationMechanisms.Remove("XOAUTH2");
 
-                                // IMAP uses its own account name setting, while the password
-                                // setting is shared with POP3.
-                                client.Authenticate(Settings.Default.m2f_IMAP4_AccountNM, Settings.Default.m2f_MPasswd);
+                                // The password setting is shared with POP3.
+                                // IMAPアカウント名が未入力時は、ログオン情報のアカウント名を使用する（設定画面の受信チェックと同じ）
+                                client.Authenticate(string.IsNullOrEmpty(Settings.Default.m2f_IMAP4_AccountNM) ? Settings.Default.m2f_AccountNM : Settings.Default.m2f_IMAP4_AccountNM, Settings.Default.m2f_MPasswd);
 
                                 bool trush_flag = false;
                                 IMailFolder trush_folder = null;

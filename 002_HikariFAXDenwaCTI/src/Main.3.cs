@@ -74,7 +74,7 @@ namespace Hikari_FAX_Denwa_CTI
 
                         //Textを取得
                         MemoryStream ms = new MemoryStream(Encoding.GetEncoding(Settings.Default.m2f_Cmb_MojiCode).GetBytes(message.TextBody));
-                        StreamReader sr = new StreamReader(ms);
+                        StreamReader sr = new StreamReader(ms, Encoding.GetEncoding(Settings.Default.m2f_Cmb_MojiCode));
 
                         // Each line is trimmed, so tags may be indented. The first matching tag
                         // sets one field, and a repeated tag overwrites the earlier value. Lines
@@ -540,6 +540,9 @@ namespace Hikari_FAX_Denwa_CTI
         /// <param name="bstrJobId"></param>
         private void Fxs_OnOutgoingJobAdded(FaxServer pFaxServer, string bstrJobId)
         {
+            //送信したメールの履歴キーを受け取り、SendFax に次の送信を許す
+            string m2f_bi = p_m2f_bi;
+            m2f_job_added.Set();
             try
             {
                 // The queue is refreshed so that GetJob sees the job this event reports.
@@ -548,7 +551,7 @@ namespace Hikari_FAX_Denwa_CTI
                 IFaxOutgoingJob ifoj = pFaxServer.Folders.OutgoingQueue.GetJob(bstrJobId);
 
                 //同期
-                if (!update_m2f_rireki_db(p_m2f_bi, ifoj))
+                if (!update_m2f_rireki_db(m2f_bi, ifoj))
                 {
                     //エラー
                     return;

@@ -46,7 +46,7 @@ namespace Hikari_FAX_Denwa_CTI
                 // The list is cleared before the folder check, so a missing folder leaves an empty
                 // list rather than stale names.
                 this.lst_log_fname.Items.Clear();
-                string sPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\Logs";
+                string sPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\Logs";
                 if (!Directory.Exists(sPath))
                 {
                     return;
@@ -74,7 +74,7 @@ namespace Hikari_FAX_Denwa_CTI
         {
             try
             {
-                string sPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\Logs";
+                string sPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\Logs";
                 if (!Directory.Exists(sPath))
                 {
                     return;
@@ -183,7 +183,7 @@ namespace Hikari_FAX_Denwa_CTI
 
                 string sFName = this.lst_log_fname.SelectedItem.ToString();
 
-                string sPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\Logs";
+                string sPath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\Logs";
                 if (!Directory.Exists(sPath))
                 {
                     return;

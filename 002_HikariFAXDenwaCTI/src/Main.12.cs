@@ -119,13 +119,13 @@ namespace Hikari_FAX_Denwa_CTI
                         PromptBuilder builder = new PromptBuilder();
                         builder.AppendText(Properties.Settings.Default.txt_onsei_mongon);
                         instance.Speak(builder);
-                        play_fn = " --play-file="+serch_fname+" --auto-play --auto-answer=200" ;
+                        play_fn = " --play-file=\""+serch_fname+"\" --auto-play --auto-answer=200" ;
 
                     }
                 }
 				else if (Properties.Settings.Default.jidou_outou_select == "2" && !string.IsNullOrEmpty(Properties.Settings.Default.txt_onsei_wav_fname) && File.Exists(Properties.Settings.Default.txt_onsei_wav_fname))
 				{
-					play_fn = " --play-file="+ Properties.Settings.Default.txt_onsei_wav_fname + " --auto-play --auto-answer=200";
+					play_fn = " --play-file=\""+ Properties.Settings.Default.txt_onsei_wav_fname + "\" --auto-play --auto-answer=200";
 				}
 				else if (Properties.Settings.Default.jidou_outou_select == "3")
 				{
@@ -155,7 +155,7 @@ namespace Hikari_FAX_Denwa_CTI
 							+ " --username=" + Properties.Settings.Default.user_id
 							+ " --password=" + Properties.Settings.Default.passwd
 							+ " --local-port=" + Properties.Settings.Default.port
-							+ " --log-file=" + temp_m
+							+ " --log-file=\"" + temp_m + "\""
 							+ " --log-level=6 --app-log-level=0 --no-tones" + play_fn;
 						p.StartInfo.CreateNoWindow = true;
 						p.StartInfo.UseShellExecute = false;
@@ -181,7 +181,7 @@ namespace Hikari_FAX_Denwa_CTI
 							+ " --registrar=sip:" + Properties.Settings.Default.sip_svr_addr
 							+ " --realm=* "
 							+ " --local-port=" + Properties.Settings.Default.port
-							+ " --log-file=" + temp_m
+							+ " --log-file=\"" + temp_m + "\""
 							+ " --log-level=6 --app-log-level=0 --no-tones" + play_fn;
 						p.StartInfo.CreateNoWindow = true;
 						p.StartInfo.UseShellExecute = false;

@@ -8,12 +8,17 @@
 //    h            … 転送停止
 //    x ＋ 次の行  … 次の行のアドレスへ転送
 //
+//  親の Process.CloseMainWindow は Mono では SIGTERM になるので、それを受けたこともログに残して終了します。
+//
 //  この環境では SIP サーバーへのレジスト、着信への自動応答、音声ファイルの再生、転送は行えません。
 //  また、親ウィンドウへの WM_COPYDATA（PJSIP_SC_OK、PJSIP_TS_PLAYFILE_DONE など）も送れません。
 //
 using System;
 using System.IO;
 using System.Text;
+using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace pjsua_i386_Win32_FAX
 {
@@ -51,6 +56,17 @@ namespace pjsua_i386_Win32_FAX
                 sw.AutoFlush = true;
                 log = sw;
             }
+
+            //終了要求（SIGTERM）
+            Thread term = new Thread(() =>
+            {
+                UnixSignal.WaitAny(new UnixSignal[] { new UnixSignal(Signum.SIGTERM) });
+                WriteLog("終了要求（SIGTERM）: 終了");
+                WriteLog("終了しました");
+                Environment.Exit(0);
+            });
+            term.IsBackground = true;
+            term.Start();
 
             WriteLog("起動しました（スタンドイン、SIPサーバーには接続しません） 引数: " + arg_text.ToString());
 
@@ -97,7 +113,10 @@ namespace pjsua_i386_Win32_FAX
         //ログ1行
         private static void WriteLog(string text)
         {
-            log.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + " " + text);
+            lock (log)
+            {
+                log.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff") + " " + text);
+            }
         }
     }
 }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace Hikari_FAX_Denwa_CTI
 {
     /// <summary>
-    /// FAX送受信履歴（fax_rireki）を新しい順に一覧表示する。ダブルクリックで保存したTIFFを開く。
+    /// FAX送受信履歴（fax_rireki）を新しい順に相手先の顧客名とともに一覧表示する。ダブルクリックで保存したTIFFを開く。
     /// </summary>
     public partial class FaxRireki : Form
     {
@@ -36,19 +36,23 @@ namespace Hikari_FAX_Denwa_CTI
             dbcon.Open();
             try
             {
+                //相手先（受信は送信元、送信は送信先）の顧客名は、FAX番号で登録された顧客IDから引く
                 String sql = @"SELECT
-fax_bi as 日時,
-CASE kbn WHEN '1' THEN '受信' WHEN '2' THEN '送信' ELSE kbn END as 区分,
-kenmei as 件名,
-SX_FAX_No as 送信元FAX番号,
-RX_FAX_No as 送信先FAX番号,
-Pages as ページ数,
-DeviceName as デバイス,
-id as 顧客ID,
-fax_id,
-kbn
-FROM fax_rireki
-ORDER BY fax_bi DESC
+f.fax_bi as 日時,
+CASE f.kbn WHEN '1' THEN '受信' WHEN '2' THEN '送信' ELSE f.kbn END as 区分,
+f.kenmei as 件名,
+f.SX_FAX_No as 送信元FAX番号,
+f.RX_FAX_No as 送信先FAX番号,
+k.corp_name as 相手先会社名,
+k.name as 相手先氏名,
+f.Pages as ページ数,
+f.DeviceName as デバイス,
+f.id as 顧客ID,
+f.fax_id as fax_id,
+f.kbn as kbn
+FROM fax_rireki f
+LEFT OUTER JOIN m_kokyaku k ON k.id = f.id
+ORDER BY f.fax_bi DESC
 ";
 
                 DataSet dataset = new DataSet();

@@ -71,7 +71,7 @@ namespace Hikari_FAX_Denwa_CTI
                     Settings.Default.InnorDB_Restore = "ON";
 
                     // 内部DBもバックアップしておく
-                    string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
+                    string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
                     if (File.Exists(app_data))
                     {
                         File.Copy(app_data,
@@ -154,7 +154,7 @@ namespace Hikari_FAX_Denwa_CTI
                     {
                         File.Delete(config.FilePath + ".old");
                         // 内部DBの退避ファイルも削除する
-                        string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
+                        string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
                         if (File.Exists(app_data + ".old"))
                         {
                             File.Delete(app_data + ".old");
@@ -182,6 +182,9 @@ namespace Hikari_FAX_Denwa_CTI
                     // 内部DBの初期化
                     if (InnerDB_Clear())
                     {
+                        // 雛形で置き換えたDBは、この起動の中でもアップグレードしておく
+                        db_upgrade();
+
                         Logs_MessageBox.Show("内部データベースが初期化されました。",
                                                 "確認", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -772,7 +775,7 @@ namespace Hikari_FAX_Denwa_CTI
 
             try
             {
-                string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
+                string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
                 if (File.Exists(app_data))
                 {
                     File.Copy(".\\hd_fax_cti.sdf",
@@ -803,7 +806,7 @@ namespace Hikari_FAX_Denwa_CTI
                 if (restore_pash != ""){
 
                     //アプリケーションデータアドレス
-                    string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\EVNENIA.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
+                    string app_data = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\AGRIMO.JP\\ひかりFAX電話CTI\\hd_fax_cti.sdf";
 
                     if (File.Exists(app_data)){
                         if (File.Exists(restore_pash))

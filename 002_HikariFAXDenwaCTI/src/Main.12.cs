@@ -788,8 +788,15 @@ namespace Hikari_FAX_Denwa_CTI
 
 		private void toolStripMenuItem1_Click(object sender, EventArgs e)
 		{
-			//ブラウザで表示するだけ。
-			Process.Start(@"http://manual.example/wp/?page_id=12645");
+			try
+			{
+				//ブラウザで表示するだけ。
+				Process.Start(@"http://manual.example/wp/?page_id=12645");
+			}
+			catch (Exception ex)
+			{
+				Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		private void notifyIcon1_BalloonTipClicked(object sender, EventArgs e)
@@ -800,8 +807,15 @@ namespace Hikari_FAX_Denwa_CTI
 
 		private void toolStripMenuItem5_Click(object sender, EventArgs e)
 		{
-			//ブラウザで表示するだけ。
-			Process.Start(@"http://www.vector.co.jp/soft/winnt/business/se516531.html");
+			try
+			{
+				//ブラウザで表示するだけ。
+				Process.Start(@"http://www.vector.co.jp/soft/winnt/business/se516531.html");
+			}
+			catch (Exception ex)
+			{
+				Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		/// <summary>

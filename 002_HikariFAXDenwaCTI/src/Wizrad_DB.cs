@@ -781,7 +781,7 @@ namespace Hikari_FAX_Denwa_CTI
                 else
                 {
                     // This fallback applies when no database exists in application data.
-                    File.Copy(@"\" + "hd_fax_cti.sdf", strdb_path_backup, true);
+                    File.Copy(".\\hd_fax_cti.sdf", strdb_path_backup, true);
                 }
                 this.txt_syorijyokyou.Text = "内部データベースのバックアップが作成されました。" + "\r\n" + "\r\n" + "内部データベース以外（顔写真・手書きメモ・画像・メール）は、" + "\r\n" + "ドキュメントフォルダの「Hikari FAX Denwa CTI」フォルダ内にあります。" + "\r\n" + "必要に応じて、手動でバックアップして下さい。";
             }

@@ -19,7 +19,8 @@ namespace Hikari_FAX_Denwa_CTI
         private void version_info_Load(object sender, EventArgs e)
         {
             this.lbl_name.Text = "ひかりFAX電話CTI";
-            this.lbl_version.Text = "バージョン " + Application.ProductVersion;
+            // ProductVersion にはビルド時にソースのリビジョンが付くので、アセンブリのバージョンを表示する
+            this.lbl_version.Text = "バージョン " + typeof(version_info).Assembly.GetName().Version.ToString();
         }
 
         private void btn_ok_Click(object sender, EventArgs e)

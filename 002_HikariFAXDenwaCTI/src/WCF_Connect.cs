@@ -114,6 +114,8 @@ namespace Hikari_FAX_Denwa_CTI
                     DataTable dt = JSON_to_DataTable(json_data);
                     if (dt.Rows.Count > 0)
                     {
+                        // Mono ではパスが「/」区切りになるので、Windows と同じ「\」区切りにそろえる（ローカルの一覧も同じ）
+                        foreach (DataRow dr in dt.Rows) dr["path"] = dr["path"].ToString().Replace('/', '\\');
                         String mypicpath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                         // This snapshot of the local files is taken before any download. The
                         // removal pass below relies on it, so its order relative to the copy loop
@@ -344,6 +346,7 @@ namespace Hikari_FAX_Denwa_CTI
                         MessageBoxIcon.Warning);
                     Cursor.Current = Cursors.Default;
                     this.Invoke(new MethodInvoker(delegate { Close(); }));
+                    return;
                 }
                 Cursor.Current = Cursors.Default;
                 // endStatus is the flag the caller can read after the form closes to tell a
@@ -606,7 +609,7 @@ namespace Hikari_FAX_Denwa_CTI
                     }
                     DataRow drow = dtCreateDataTable.NewRow();
                     drow["id"] = i;
-                    drow["path"] = f.FullName;
+                    drow["path"] = f.FullName.Replace('/', '\\');
                     drow["cre_date"] = f.CreationTime;
                     drow["upd_date"] = f.LastWriteTime;
                     drow["acc_date"] = f.LastAccessTime;

@@ -35,7 +35,7 @@ namespace Hikari_FAX_Denwa_CTI
                 Logs_MessageBox.Show("ダイジェスト認証が未選択です。", "入力エラー", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 select_gamen("接続設定");
                 lst_selector.SelectedItem = "接続設定";
-                txt_user_id.Focus();
+                cmb_dijest_ninsyou.Focus();
                 return false;
             }
 

@@ -532,34 +532,34 @@ namespace Hikari_FAX_Denwa_CTI
 
         private void btn_system_log_Click(object sender, EventArgs e)
         {
-            disp_log_file("system.log");
+            disp_log_file("System_");
         }
 
         private void btn_data_log_Click(object sender, EventArgs e)
         {
-            disp_log_file("data.log");
+            disp_log_file("Data_");
         }
 
         private void btn_trace_log_Click(object sender, EventArgs e)
         {
-            disp_log_file("trace.log");
+            disp_log_file("Trace_");
         }
 
         /// <summary>
-        /// log4net が書くログフォルダから、指定の名前で始まる最新のログファイルを開く
+        /// log4net が書くログフォルダから、指定の名前（System_ など）で始まる最新の日付のログファイルを開く
         /// </summary>
-        private void disp_log_file(string log_fname)
+        private void disp_log_file(string log_head)
         {
             try
             {
                 string sPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AGRIMO.JP", "ひかりFAX電話CTI", "Logs");
 
-                //ローテートされたファイル（system.log.1 など）も対象にして、最新のものを選ぶ
+                //ファイル名は System_yyyyMMdd.log などなので、名前の降順で最新のものを選ぶ
                 string fname = null;
                 if (Directory.Exists(sPath))
                 {
-                    fname = Directory.GetFiles(sPath, Path.GetFileNameWithoutExtension(log_fname) + "*")
-                                     .OrderByDescending(f => File.GetLastWriteTime(f))
+                    fname = Directory.GetFiles(sPath, log_head + "*.log")
+                                     .OrderByDescending(f => f)
                                      .FirstOrDefault();
                 }
 

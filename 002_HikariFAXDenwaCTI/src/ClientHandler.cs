@@ -790,9 +790,9 @@ namespace Hikari_FAX_Denwa_CTI
           //結果量多いので、表示データ制限
           if (text.StartsWith("[CHK_CTI_FOLDER]"))
           {
-            if (f.FullName.IndexOf("\\mail\\") >= 0 ||
-             f.FullName.IndexOf("\\mail2\\") >= 0 ||
-            f.FullName.IndexOf("\\mail3\\") >= 0
+            if (f.FullName.Replace('/', '\\').IndexOf("\\mail\\") >= 0 ||
+             f.FullName.Replace('/', '\\').IndexOf("\\mail2\\") >= 0 ||
+            f.FullName.Replace('/', '\\').IndexOf("\\mail3\\") >= 0
             )
               continue;
           }

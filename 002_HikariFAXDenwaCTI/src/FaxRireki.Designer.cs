@@ -81,7 +81,7 @@ namespace Hikari_FAX_Denwa_CTI
             this.lbl_kensu.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lbl_kensu.Location = new System.Drawing.Point(626, 17);
             this.lbl_kensu.Name = "lbl_kensu";
-            this.lbl_kensu.Size = new System.Drawing.Size(90, 12);
+            this.lbl_kensu.Size = new System.Drawing.Size(90, 15);
             this.lbl_kensu.TabIndex = 4;
             this.lbl_kensu.Text = "0件";
             this.lbl_kensu.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -97,7 +97,7 @@ namespace Hikari_FAX_Denwa_CTI
             this.Controls.Add(this.btn_close);
             this.Name = "FaxRireki";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "FAX送受信履歴";
             this.Load += new System.EventHandler(this.FaxRireki_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgv_ichiran)).EndInit();

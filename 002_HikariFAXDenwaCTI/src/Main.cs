@@ -75,7 +75,7 @@ namespace Hikari_FAX_Denwa_CTI
         public System.Windows.Forms.TextBox textBoxPortNo;
         public System.Windows.Forms.Button butStop;
         public System.Windows.Forms.Button butStart;
-        private System.Windows.Forms.PictureBox picIndicator;
+        public System.Windows.Forms.PictureBox picIndicator;
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.Panel panel1;
         public System.Windows.Forms.Button butClsRead;

@@ -463,9 +463,9 @@ namespace Hikari_FAX_Denwa_CTI
         {
             try
             {
-                //ＣＴＩサーバーの稼働状態（Main画面の停止ボタンが押せる時は稼働中）
+                //ＣＴＩサーバーの稼働状態（Main画面の状態表示が緑の時は稼働中。モーダル表示中は停止ボタンが押せない扱いになるため）
                 Main fmain = this.Owner as Main;
-                if (fmain != null && fmain.butStop.Enabled)
+                if (fmain != null && fmain.picIndicator.BackColor == Color.LightGreen)
                 {
                     this.txt_kadou_jyoutai.Text = "稼働中";
                 }

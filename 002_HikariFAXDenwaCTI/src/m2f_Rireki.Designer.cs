@@ -80,7 +80,7 @@ namespace Hikari_FAX_Denwa_CTI
             this.lbl_kensu.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.lbl_kensu.Location = new System.Drawing.Point(686, 17);
             this.lbl_kensu.Name = "lbl_kensu";
-            this.lbl_kensu.Size = new System.Drawing.Size(90, 12);
+            this.lbl_kensu.Size = new System.Drawing.Size(90, 15);
             this.lbl_kensu.TabIndex = 4;
             this.lbl_kensu.Text = "0件";
             this.lbl_kensu.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -96,7 +96,7 @@ namespace Hikari_FAX_Denwa_CTI
             this.Controls.Add(this.btn_close);
             this.Name = "m2f_Rireki";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "メールtoFAX送信履歴";
             this.Load += new System.EventHandler(this.m2f_Rireki_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgv_ichiran)).EndInit();

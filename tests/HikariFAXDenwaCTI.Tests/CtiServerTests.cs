@@ -152,6 +152,10 @@ namespace HikariFAXDenwaCTI.Tests
                 {
                     DataTable files = FileList(c.Ask("[CHK_CTI_FOLDER_ALL]"));
                     Assert.Contains(files.Rows.Cast<DataRow>(), r => (string)r["path"] == AppRunner.DataFolder + "/mail2/INBOX/1.eml" && (long)r["length"] == 10);
+                    // 旧クライアント向けの一覧にはメールのフォルダを含めない
+                    files = FileList(c.Ask("[CHK_CTI_FOLDER]"));
+                    Assert.Contains(files.Rows.Cast<DataRow>(), r => (string)r["path"] == backup);
+                    Assert.DoesNotContain(files.Rows.Cast<DataRow>(), r => ((string)r["path"]).Contains("/mail2/"));
                 }
                 Assert.DoesNotContain(app.Messages, m => m.StartsWith("エラー|"));
                 Assert.Equal("メール2", Db.Scalar("SELECT kenmei FROM mail2_rireki", backup));

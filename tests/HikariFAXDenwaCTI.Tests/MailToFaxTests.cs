@@ -39,8 +39,8 @@ namespace HikariFAXDenwaCTI.Tests
                 {
                     AppRunner.WaitFor(() => AppRunner.UI(main, () => AppRunner.Field<ListBox>(main, "listBoxClient").Items.Count == 1));
                     mail.Deliver(To, FaxMail("user2@example.com", 1, "[受信者::FAX番号]0311112222\r\n[送付状::件名]ご注文の件\r\n[文書::ファイル名]order.pdf"));
-                    // IMAP アカウント名は空（設定画面の受信チェックと同じくログオン情報のアカウント名を使う）
-                    Poll(main, mail, "2", "1", "utf-8");
+                    // IMAP アカウント名は空（設定画面の受信チェックと同じくログオン情報のアカウント名を使う）、文字コードは既定のまま
+                    Poll(main, mail, "2", "1", null);
 
                     DataRow row = Sent("0311112222");
                     string faxId = (string)row["fax_id"];
@@ -150,7 +150,7 @@ namespace HikariFAXDenwaCTI.Tests
             s.m2f_AccountNM = To;
             s.m2f_MPasswd = MailServer.Password;
             s.m2f_fax_uketsuke_sel = uketsuke;
-            s.m2f_Cmb_MojiCode = code;
+            if (code != null) s.m2f_Cmb_MojiCode = code;
             s.m2f_chk_delete_mail = "1";
             s.m2f_Recv_Poring_Flag = "ON";
             s.chk_mail_to_fax = "1";

@@ -947,7 +947,7 @@ namespace Hikari_FAX_Denwa_CTI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("utf-8")]
         public string m2f_Cmb_MojiCode {
             get {
                 return ((string)(this["m2f_Cmb_MojiCode"]));
@@ -1307,7 +1307,7 @@ namespace Hikari_FAX_Denwa_CTI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("utf-8")]
         public string MojiCode1 {
             get {
                 return ((string)(this["MojiCode1"]));
@@ -1319,7 +1319,7 @@ namespace Hikari_FAX_Denwa_CTI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("utf-8")]
         public string MojiCode2 {
             get {
                 return ((string)(this["MojiCode2"]));
@@ -1331,7 +1331,7 @@ namespace Hikari_FAX_Denwa_CTI.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("utf-8")]
         public string MojiCode3 {
             get {
                 return ((string)(this["MojiCode3"]));

@@ -790,9 +790,10 @@ namespace Hikari_FAX_Denwa_CTI
           //結果量多いので、表示データ制限
           if (text.StartsWith("[CHK_CTI_FOLDER]"))
           {
-            if (f.FullName.Replace('/', '\\').IndexOf("\\mail\\") >= 0 ||
-             f.FullName.Replace('/', '\\').IndexOf("\\mail2\\") >= 0 ||
-            f.FullName.Replace('/', '\\').IndexOf("\\mail3\\") >= 0
+            string win_path = f.FullName.Replace('/', '\\');
+            if (win_path.IndexOf("\\mail\\") >= 0 ||
+             win_path.IndexOf("\\mail2\\") >= 0 ||
+            win_path.IndexOf("\\mail3\\") >= 0
             )
               continue;
           }

@@ -112,7 +112,7 @@ namespace HikariFAXDenwaCTI.Tests
             }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
@@ -29,7 +28,7 @@ namespace HikariFAXDenwaCTI.Tests
             using (AppRunner app = new AppRunner().Start())
             {
                 Main main = app.MainForm;
-                int port = FreePort();
+                int port = MailServer.FreePort();
                 AppRunner.UI(main, () =>
                 {
                     AppRunner.Field<TextBox>(main, "textBoxPortNo").Text = port.ToString();
@@ -192,15 +191,6 @@ namespace HikariFAXDenwaCTI.Tests
                 got.Write(buf, 0, n);
             }
             return Sjis.GetString(got.ToArray());
-        }
-
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
@@ -24,7 +23,7 @@ namespace HikariFAXDenwaCTI.Tests
             string root = Path.Combine(Path.GetTempPath(), "hikari_copy_" + Guid.NewGuid().ToString("N"));
             string bin = root + "/bin", home = root + "/home", data = home + "/Hikari FAX Denwa CTI";
             string appData = home + "/.config/AGRIMO.JP/ひかりFAX電話CTI";
-            int port = FreePort();
+            int port = MailServer.FreePort();
             Process connector = null, tray = null, client = null;
             try
             {
@@ -90,7 +89,7 @@ namespace HikariFAXDenwaCTI.Tests
                     AppRunner.UI(isc, () =>
                     {
                         AppRunner.Field<TextBox>(isc, "txt_ip_addr").Text = "127.0.0.1";
-                        AppRunner.Field<TextBox>(isc, "txt_cti_port").Text = FreePort().ToString();
+                        AppRunner.Field<TextBox>(isc, "txt_cti_port").Text = MailServer.FreePort().ToString();
                         AppRunner.Field<Button>(isc, "btn_ok").PerformClick();
                     });
                     app.WaitMessage("CTIサーバーへ接続できなかったため、サーバー間データコピー処理は失敗しました。");
@@ -145,15 +144,6 @@ namespace HikariFAXDenwaCTI.Tests
                 }
             }
             return text.ToString();
-        }
-
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return p;
         }
 
         private static bool Listening(int port)

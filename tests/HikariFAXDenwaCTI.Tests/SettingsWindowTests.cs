@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Hikari_FAX_Denwa_CTI;
 using Xunit;
@@ -15,7 +13,7 @@ namespace HikariFAXDenwaCTI.Tests
         [Fact]
         public void OkStoresThePagesAndRestartsTheChildWhileCancelKeepsTheOldValues()
         {
-            int listen = FreePort();
+            int listen = MailServer.FreePort();
             using (MailServer server = new MailServer())
             using (AppRunner app = new AppRunner().Start())
             try
@@ -63,7 +61,7 @@ namespace HikariFAXDenwaCTI.Tests
                 Assert.Same(first, Child(app));
 
                 // 変えて OK: 設定と setting 行、メイン画面のポート番号、子プロセスの再起動
-                int listen2 = FreePort();
+                int listen2 = MailServer.FreePort();
                 form = Open(app);
                 AppRunner.UI(form, () =>
                 {
@@ -393,15 +391,6 @@ namespace HikariFAXDenwaCTI.Tests
             else if (c is RadioButton) ((RadioButton)c).Checked = (bool)value;
             else if (c is ComboBox && "".Equals(value)) ((ComboBox)c).SelectedIndex = -1;
             else c.Text = (string)value;
-        }
-
-        private static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
     }
 }

@@ -22,7 +22,8 @@ namespace HikariFAXDenwaCTI.Tests
 
         private readonly object sync = new object();
         private readonly List<string> messages = new List<string>();
-        private readonly HashSet<Form> answered = new HashSet<Form>();
+        // 答えたメッセージボックス → (押すボタン, 最後に押した時刻)
+        private readonly Dictionary<Form, Tuple<string, DateTime>> answered = new Dictionary<Form, Tuple<string, DateTime>>();
         private Thread uiThread;
         private Thread answerThread;
         private volatile bool stopAnswering;
@@ -192,18 +193,31 @@ namespace HikariFAXDenwaCTI.Tests
                 foreach (Form box in boxes)
                 {
                     // 表示されてから答える（ハンドルが無いと BeginInvoke できない）
-                    if (answered.Contains(box) || !box.IsHandleCreated) continue;
-                    answered.Add(box);
-                    string caption = box.Text;
-                    string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                    lock (sync) { messages.Add(caption + "|" + text); }
-                    string button = (Answer != null ? Answer(caption, text) : null) ?? DefaultAnswer(text);
-                    box.BeginInvoke(new Action(() =>
+                    if (!box.IsHandleCreated || !box.Visible) continue;
+                    Tuple<string, DateTime> answer;
+                    if (!answered.TryGetValue(box, out answer))
                     {
-                        Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == button)
-                                   ?? box.Controls.OfType<Button>().First();
-                        b.PerformClick();
-                    }));
+                        string caption = box.Text;
+                        string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                        lock (sync) { messages.Add(caption + "|" + text); }
+                        answer = Tuple.Create((Answer != null ? Answer(caption, text) : null) ?? DefaultAnswer(text), DateTime.MinValue);
+                    }
+                    // まだ開いていれば1秒ごとに押し直す（モーダルループの始まる前や、上に別のボックスが開いてボタンが無効な間のクリックは効かない）
+                    if (DateTime.Now - answer.Item2 < TimeSpan.FromSeconds(1)) continue;
+                    answered[box] = Tuple.Create(answer.Item1, DateTime.Now);
+                    try
+                    {
+                        box.BeginInvoke(new Action(() =>
+                        {
+                            Button b = box.Controls.OfType<Button>().FirstOrDefault(x => x.Text == answer.Item1)
+                                       ?? box.Controls.OfType<Button>().First();
+                            b.PerformClick();
+                        }));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // 押す前に閉じた
+                    }
                 }
             }
         }

@@ -80,8 +80,7 @@ namespace HikariFAXDenwaCTI.Tests
             using (AppRunner app = new AppRunner().Start())
             {
                 AddCustomerAndDeliver(server);
-                for (int n = 1; n <= 3; n++) Account(server, n, "1", MailServer.Password);
-                PollNow(app);
+                for (int n = 1; n <= 3; n++) Account(app, server, n, "1", MailServer.Password);
                 string[][] popFiles = new string[3][];
                 for (int i = 0; i < 3; i++)
                 {
@@ -91,8 +90,7 @@ namespace HikariFAXDenwaCTI.Tests
                 }
 
                 // POP3 → IMAP: POP3 の行（Message-Id）とファイルを消してから IMAP で取り込み直す
-                for (int n = 1; n <= 3; n++) Account(server, n, "2", MailServer.Password);
-                PollNow(app);
+                for (int n = 1; n <= 3; n++) Account(app, server, n, "2", MailServer.Password);
                 for (int i = 0; i < 3; i++)
                 {
                     int k = i;
@@ -114,8 +112,7 @@ namespace HikariFAXDenwaCTI.Tests
                 string[] kinds = { "2", "1", "1" };
                 for (int n = 1; n <= 3; n++)
                 {
-                    Account(server, n, kinds[n - 1], "wrong");
-                    PollNow(app);
+                    Account(app, server, n, kinds[n - 1], "wrong");
                     AppRunner.WaitFor(() => app.Messages.Count(m => m.StartsWith("設定ミス|") && m.Contains("強制的にOFF")) == n, 60);
                     Assert.Equal("OFF", AppRunner.Settings["Recv_Poring_Flag" + (n == 1 ? "" : n.ToString())]);
                 }
@@ -146,33 +143,26 @@ namespace HikariFAXDenwaCTI.Tests
             return m;
         }
 
-        // 起動後に設定を書き換える（kbn "1"=POP3、"2"=IMAP。IMAPアカウント名は空）
-        private static void Account(MailServer server, int n, string kbn, string password)
+        // 起動後に設定を書き換え（kbn "1"=POP3、"2"=IMAP。IMAPアカウント名は空）、設定OK後と同じく受信カウンタを -1 にして次の1秒で受信させる。
+        // 受信中なら終わるのを待ってから書き換える（受信中にカウンタを戻すと、その受信の後にもう一度受信する）
+        private static void Account(AppRunner app, MailServer server, int n, string kbn, string password)
         {
             string s = n == 1 ? "" : n.ToString();
             string user = "user" + n + "@example.com";
             var st = AppRunner.Settings;
-            st["Mail" + s] = user;
-            st["AccountKbn" + s] = kbn;
-            st["RecvSvr_Addr" + s] = "127.0.0.1";
-            st["RecvSvr_Port" + s] = (kbn == "1" ? server.Pop3Port : server.ImapPort).ToString();
-            st["RecvSvr_SSL" + s] = "";
-            st["AccountNM" + s] = user;
-            st["IMAP4_AccountNM" + s] = "";
-            st["MPasswd" + s] = password;
-            st["Recv_Poring" + s] = "1";
-            st["Recv_Poring_Flag" + s] = "ON";
-        }
-
-        // 設定OK後と同じく、受信カウンタを -1 にして次の1秒で受信させる
-        private static void PollNow(AppRunner app)
-        {
-            foreach (string s in new[] { "", "2", "3" })
+            lock (AppRunner.Field<object>(app.MainForm, "thisLock_mail" + s))
             {
-                lock (AppRunner.Field<object>(app.MainForm, "thisLock_mail" + s))
-                {
-                    typeof(Main).GetField("counter_mail" + s, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(app.MainForm, -1L);
-                }
+                st["Mail" + s] = user;
+                st["AccountKbn" + s] = kbn;
+                st["RecvSvr_Addr" + s] = "127.0.0.1";
+                st["RecvSvr_Port" + s] = (kbn == "1" ? server.Pop3Port : server.ImapPort).ToString();
+                st["RecvSvr_SSL" + s] = "";
+                st["AccountNM" + s] = user;
+                st["IMAP4_AccountNM" + s] = "";
+                st["MPasswd" + s] = password;
+                st["Recv_Poring" + s] = "1";
+                st["Recv_Poring_Flag" + s] = "ON";
+                typeof(Main).GetField("counter_mail" + s, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(app.MainForm, -1L);
             }
         }
 

@@ -30,6 +30,9 @@ namespace Hikari_FAX_Denwa_CTI
 
     Encoding ecUni = Encoding.GetEncoding("utf-16");     // Unicode
     Encoding ecSjis = Encoding.GetEncoding("shift-jis"); // SJIS
+    Decoder sjisDecoder = Encoding.GetEncoding("shift-jis").GetDecoder();
+
+    private Task queryTask = Task.Factory.StartNew(() => { });
 
     public string receive_sql_non_query = "";
 
@@ -69,8 +72,9 @@ namespace Hikari_FAX_Denwa_CTI
           for (int i = 0; i < bytesRead; i++) myBuffer[i] = buffer[i];
 
           //受信バッファ
-          var bufUnicode = Encoding.Convert(ecSjis, ecUni, myBuffer);
-          var text = ecUni.GetString(bufUnicode);
+          char[] chars = new char[ecSjis.GetMaxCharCount(bytesRead)];
+          int charCount = sjisDecoder.GetChars(myBuffer, 0, bytesRead, chars, 0);
+          var text = new string(chars, 0, charCount);
 
           fomServer.Invoke(new dlgWriteText(fomServer.WriteReadText), new Object[] { this, text });
 
@@ -105,7 +109,7 @@ namespace Hikari_FAX_Denwa_CTI
 
     public void SQL_QueryRun(string text)
     {
-      var task = Task.Factory.StartNew(() =>
+      var task = queryTask = queryTask.ContinueWith(_ =>
       {
         string SendString = "";
         string SendString_JSON = "";

@@ -223,6 +223,7 @@ namespace Hikari_FAX_Denwa_CTI
                                     //The Trash folder is special folder @ IMAP
                                     // https://datatracker.ietf.org/doc/html/rfc6154
                                     trush_folder = client.GetFolder(SpecialFolder.Trash);
+                                    if (trush_folder == null) trush_flag = false;
                                 }
                                 else
                                 {

@@ -453,7 +453,7 @@ namespace Hikari_FAX_Denwa_CTI
                                     String rxm = "";
                                     if (message.To.Count > 0)
                                     {
-                                        rxm = ((MimeKit.MailboxAddress)message.To[0]).Address;
+                                        rxm = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
                                     }
 
                                     // DBに格納
@@ -748,7 +748,7 @@ namespace Hikari_FAX_Denwa_CTI
                 String rxm = "";
                 if (message.To.Count > 0)
                 {
-                    rxm = ((MimeKit.MailboxAddress)message.To[0]).Address;
+                    rxm = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
                 }
 
                 // DBに格納

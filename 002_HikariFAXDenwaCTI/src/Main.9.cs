@@ -421,9 +421,11 @@ namespace Hikari_FAX_Denwa_CTI
             {
                 return;
             }
-            for (int i = 0; i < listBoxClient.SelectedItems.Count; i++)
+            object[] selected = new object[listBoxClient.SelectedItems.Count];
+            listBoxClient.SelectedItems.CopyTo(selected, 0);
+            for (int i = 0; i < selected.Length; i++)
             {
-                int no = int.Parse(listBoxClient.SelectedItems[i].ToString());
+                int no = int.Parse(selected[i].ToString());
                 item = lstClientHandler.Find(delegate (ClientHandler clitem)
                 {
                     return (int)clitem.ClientHandle == no;

@@ -458,6 +458,8 @@ namespace Hikari_FAX_Denwa_CTI
                     MailMessage objMailMessage1 = new MailMessage();
                     MailMessage objMailMessage2 = new MailMessage();
                     MailMessage objMailMessage3 = new MailMessage();
+                    try
+                    {
 
                     if (pSendMode == "1")    // HTMLモードチェックが入ってる場合改行箇所に<BR>を入れる
                     {
@@ -543,10 +545,14 @@ namespace Hikari_FAX_Denwa_CTI
                         objSmtp.Send(objMailMessage3);
 
                     }
-                    objMailMessage1.Dispose();           //添付ファイル開放用
-                    objMailMessage2.Dispose();
-                    objMailMessage3.Dispose();
-                    objSmtp.Dispose();                   //添付ファイル開放用
+                    }
+                    finally
+                    {
+                        objMailMessage1.Dispose();           //添付ファイル開放用
+                        objMailMessage2.Dispose();
+                        objMailMessage3.Dispose();
+                        objSmtp.Dispose();                   //添付ファイル開放用
+                    }
                 }
 
                 Cursor.Current = Cursors.Default;   //カーソルを矢印に戻す

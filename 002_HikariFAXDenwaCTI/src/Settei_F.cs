@@ -71,7 +71,7 @@ namespace Hikari_FAX_Denwa_CTI
                     }
 
                     //存在チェック応対履歴
-                    int ExistCheck = exist_check_status_of_taiou_rireki_for_DB(txt_status.Text);
+                    int ExistCheck = exist_check_status_of_taiou_rireki_for_DB(select_status_text_for_DB(txt_status_id.Text));
                     if (ExistCheck < 0)
                     {
                         Cursor.Current = Cursors.Default;
@@ -118,6 +118,20 @@ namespace Hikari_FAX_Denwa_CTI
             {
                 Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Cursor.Current = Cursors.Default;
+            }
+        }
+
+        //登録済みステータス名取得
+        private string select_status_text_for_DB(string id)
+        {
+            using (SqlCeConnection sqlConnection = new SqlCeConnection(Settings.Default.App_Data))
+            {
+                SqlCeCommand cmd = sqlConnection.CreateCommand();
+                sqlConnection.Open();
+                cmd.CommandText = "SELECT status FROM m_status WHERE id = @id";
+                cmd.Parameters.AddWithValue("@id", long.Parse(id.Trim()));
+                object val = cmd.ExecuteScalar();
+                return (val == null || val is DBNull) ? null : val.ToString();
             }
         }
 

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
 using System.Media;
 using System.ServiceModel;
 using System.Speech.Synthesis;
@@ -148,7 +149,7 @@ namespace Hikari_FAX_Denwa_CTI
                                     if (message.From.Count > 0) sxm = ((MailboxAddress)message.From[0]).Address;
 
                                     var rxm = "";
-                                    if (message.To.Count > 0) rxm = ((MailboxAddress)message.To[0]).Address;
+                                    if (message.To.Count > 0) rxm = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
 
                                     //1 = 登録済みメール or 受入条件該当だが登録 or 処理終了
                                     //0 = 受入条件非該当
@@ -429,7 +430,7 @@ namespace Hikari_FAX_Denwa_CTI
                 if (message.From.Count > 0) sxm = ((MailboxAddress)message.From[0]).Address;
 
                 var rxm = "";
-                if (message.To.Count > 0) rxm = ((MailboxAddress)message.To[0]).Address;
+                if (message.To.Count > 0) rxm = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
 
                 //1 = 登録済みメール or 受入条件該当だが登録 or 処理終了
                 //0 = 受入条件非該当

@@ -605,7 +605,7 @@ namespace Hikari_FAX_Denwa_CTI
                                     string msg_to_str = "";
                                     if (message.To.Count > 0)
                                     {
-                                        msg_to_str = ((MailboxAddress)message.To[0]).Address;
+                                        msg_to_str = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
                                     }
                                     // A return of -1 ends the tick, and only a return of 1 writes
                                     // the .eml file. Any other value means the message is not
@@ -878,7 +878,7 @@ namespace Hikari_FAX_Denwa_CTI
                 string msg_to_str = "";
                 if (message.To.Count > 0)
                 {
-                    msg_to_str = ((MailboxAddress)message.To[0]).Address;
+                    msg_to_str = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
                 }
                 // Unlike POP3, the IMAP key is the UID. A UID is unique only within its folder,
                 // which is why the folder name is passed as well.

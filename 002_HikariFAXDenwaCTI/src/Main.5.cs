@@ -607,7 +607,7 @@ namespace Hikari_FAX_Denwa_CTI
                                     string rxmail = "";
                                     if (message.To.Count > 0)
                                     {
-                                        rxmail = ((MailboxAddress)message.To[0]).Address;
+                                        rxmail = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
                                     }
 
                                     // kbn "1" marks received mail, matched to a customer by
@@ -901,7 +901,7 @@ namespace Hikari_FAX_Denwa_CTI
                 string rxmail = "";
                 if (message.To.Count > 0)
                 {
-                    rxmail = ((MailboxAddress)message.To[0]).Address;
+                    rxmail = message.To.Mailboxes.Select(m => m.Address).FirstOrDefault() ?? "";
                 }
 
                 // uid here is the folder's UID text, so UID 1234 is saved as "1234.eml" under a

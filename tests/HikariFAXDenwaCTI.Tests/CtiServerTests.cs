@@ -107,6 +107,11 @@ namespace HikariFAXDenwaCTI.Tests
                     Assert.Equal("[SQL_RESULT](1 件処理されました)\r\n", c.Ask("WHERE id = 1[SQL_NON_QUERY_END]"));
                     Assert.Equal("三分割", Db.Scalar("SELECT status FROM m_status WHERE id = 1"));
 
+                    // 256バイトずつの読み込みの境目に2バイト文字がかかっても、文はそのまま届く
+                    string longStatus = new string('あ', 120);
+                    Assert.Equal("[SQL_RESULT](1 件処理されました)\r\n", c.Ask("[SQL_NON_QUERY_START]UPDATE m_status SET status = '" + longStatus + "' WHERE id = 1[SQL_NON_QUERY_END]"));
+                    Assert.Equal(longStatus, Db.Scalar("SELECT status FROM m_status WHERE id = 1"));
+
                     Assert.Equal("[SQL_RESULT]NO_DATA\r\n", c.Ask("[SQL_QUERY]SELECT * FROM m_status WHERE id = 99"));
                     foreach (string command in new[] { "[SQL_QUERY]", "[SQL_QUERY_NO_JSON]" })
                     {

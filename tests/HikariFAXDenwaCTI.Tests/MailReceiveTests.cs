@@ -121,7 +121,7 @@ namespace HikariFAXDenwaCTI.Tests
             }
         }
 
-        // 顧客（メールアドレス kokyaku@example.net）を登録し、各利用者へ顧客から2通・知らない人から1通・送信済み1通を届ける
+        // 顧客（メールアドレス kokyaku@example.net）を登録し、各利用者へ顧客から2通（2通目の宛先はグループ）・知らない人から1通・送信済み1通を届ける
         private static void AddCustomerAndDeliver(MailServer server)
         {
             Db.Execute("INSERT INTO m_kokyaku (id, name, email) VALUES (7, '山田太郎', '" + Customer + "')");
@@ -130,7 +130,10 @@ namespace HikariFAXDenwaCTI.Tests
             {
                 string user = "user" + n + "@example.com";
                 server.Deliver(user, Mail(Customer, user, "問い合わせ1", t));
-                server.Deliver(user, Mail(Customer, user, "問い合わせ2", t.AddMinutes(1)));
+                MimeMessage grouped = Mail(Customer, user, "問い合わせ2", t.AddMinutes(1));
+                grouped.To.Clear();
+                grouped.To.Add(new GroupAddress("受付", new[] { new MailboxAddress("", user) }));
+                server.Deliver(user, grouped);
                 server.Deliver(user, Mail("stranger@example.org", user, "宣伝", t.AddMinutes(2)));
                 server.Deliver(user, Mail(user, Customer, "回答", t.AddMinutes(3)), "Sent");
             }

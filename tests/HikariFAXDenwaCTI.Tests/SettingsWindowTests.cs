@@ -124,8 +124,10 @@ namespace HikariFAXDenwaCTI.Tests
                     AppRunner.UI(form, () => Set(form, l.Id, "1"));
                     if (l.Table == "m_status")
                     {
-                        // 応対履歴で使っているステータスは消せない
+                        // 応対履歴で使っているステータスは、名前の欄を空にしても消せない（IDで登録済みの名前を調べる）
                         Db.Execute("INSERT INTO taiou_rireki (id, status) VALUES ('1', '在席')");
+                        Press(app, form, l.Prefix + "delete", "使用中のため、削除できません");
+                        AppRunner.UI(form, () => Set(form, l.Box, ""));
                         Press(app, form, l.Prefix + "delete", "使用中のため、削除できません");
                         Db.Execute("DELETE FROM taiou_rireki");
                     }

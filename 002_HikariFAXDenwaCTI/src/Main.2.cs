@@ -37,7 +37,7 @@ namespace Hikari_FAX_Denwa_CTI
             // Set only by the catches for mail configuration or server errors; the finally block
             // then turns polling off. Database errors, protocol errors and early exits leave it
             // false.
-            bool err的 = false;
+            bool err = false;
             try
             {
 
@@ -280,7 +280,7 @@ namespace Hikari_FAX_Denwa_CTI
             catch (MailKit.CommandException ex)
             {
                 //サーバー側で異常があった場合やアプリ側の設定に異常があった場合
-                err的 = true;
+                err = true;
                 Invoke(new Action(() => { WriteLog("エラー：" + ex.Message); }));
                 Invoke(new Action(() => {
                     Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -289,7 +289,7 @@ namespace Hikari_FAX_Denwa_CTI
             catch (MailKit.FolderNotFoundException ex)
             {
                 //アプリ側の設定で保存用フォルダ名が違う場合
-                err的 = true;
+                err = true;
                 Invoke(new Action(() => { WriteLog("エラー：" + ex.Message); }));
                 Invoke(new Action(() => {
                     Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -298,7 +298,7 @@ namespace Hikari_FAX_Denwa_CTI
             catch (MailKit.FolderNotOpenException ex)
             {
                 //ここは通らないハズ
-                err的 = true;
+                err = true;
                 Invoke(new Action(() => { WriteLog("エラー：" + ex.Message); }));
                 Invoke(new Action(() => {
                     Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -307,7 +307,7 @@ namespace Hikari_FAX_Denwa_CTI
             catch (MailKit.MessageNotFoundException ex)
             {
                 //アプリ側の設定でメッセージ管理用UIDが違う場合
-                err的 = true;
+                err = true;
                 Invoke(new Action(() => { WriteLog("エラー：" + ex.Message); }));
                 Invoke(new Action(() => {
                     Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -321,7 +321,7 @@ namespace Hikari_FAX_Denwa_CTI
             catch (MailKit.ServiceNotAuthenticatedException ex)
             {
                 //アプリ側の設定で受信用サーバーアカウント情報が違う場合
-                err的 = true;
+                err = true;
                 Invoke(new Action(() => { WriteLog("エラー：" + ex.Message); }));
                 Invoke(new Action(() => {
                     Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -330,7 +330,7 @@ namespace Hikari_FAX_Denwa_CTI
             catch (MailKit.ServiceNotConnectedException ex)
             {
                 //ポート使用可否
-                err的 = true;
+                err = true;
                 Invoke(new Action(() => { WriteLog("エラー：" + ex.Message); }));
                 Invoke(new Action(() => {
                     Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -339,7 +339,7 @@ namespace Hikari_FAX_Denwa_CTI
             catch (MailKit.Security.AuthenticationException ex)
             {
                 //アプリ側の設定で受信用サーバーアカウント情報が違う場合
-                err的 = true;
+                err = true;
                 Invoke(new Action(() => { WriteLog("エラー：" + ex.Message); }));
                 Invoke(new Action(() => {
                     Logs_MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -374,7 +374,7 @@ namespace Hikari_FAX_Denwa_CTI
             }
             finally
             {
-                if (err的)
+                if (err)
                 {
                     // Persisting OFF means later ticks stop at the m2f_Recv_Poring_Flag check
                     // until the user switches polling back on.

@@ -28,7 +28,6 @@ namespace Hikari_FAX_Denwa_CTI
 
     private Main fomServer = null;
 
-    Encoding ecUni = Encoding.GetEncoding("utf-16");     // Unicode
     Encoding ecSjis = Encoding.GetEncoding("shift-jis"); // SJIS
     Decoder sjisDecoder = Encoding.GetEncoding("shift-jis").GetDecoder();
 
@@ -68,12 +67,9 @@ namespace Hikari_FAX_Denwa_CTI
         if (bytesRead > 0)
         {
 
-          byte[] myBuffer = new byte[bytesRead];
-          for (int i = 0; i < bytesRead; i++) myBuffer[i] = buffer[i];
-
           //受信バッファ
           char[] chars = new char[ecSjis.GetMaxCharCount(bytesRead)];
-          int charCount = sjisDecoder.GetChars(myBuffer, 0, bytesRead, chars, 0);
+          int charCount = sjisDecoder.GetChars(buffer, 0, bytesRead, chars, 0);
           var text = new string(chars, 0, charCount);
 
           fomServer.Invoke(new dlgWriteText(fomServer.WriteReadText), new Object[] { this, text });
@@ -109,7 +105,7 @@ namespace Hikari_FAX_Denwa_CTI
 
     public void SQL_QueryRun(string text)
     {
-      var task = queryTask = queryTask.ContinueWith(_ =>
+      queryTask = queryTask.ContinueWith(_ =>
       {
         string SendString = "";
         string SendString_JSON = "";

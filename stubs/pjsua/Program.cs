@@ -2,7 +2,7 @@
 //
 //  スタンドイン: SIP ユーザーエージェントの子プロセス pjsua-i386-Win32_FAX.exe（機器側のプログラム）の代わり
 //
-//  ひかりFAX電話CTI の open_child_process（Main.12.cs）が渡す引数を受け取り、--log-file にログを書き、
+//  ひかりFAX電話CTI の open_child_process（Main.ChildProcessAndTrayMenu.cs）が渡す引数を受け取り、--log-file にログを書き、
 //  標準入力のコマンドを読んでログに残します。
 //    q            … 終了
 //    h            … 転送停止

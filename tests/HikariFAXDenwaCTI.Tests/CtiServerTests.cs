@@ -14,7 +14,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ3: クライアントPC向けの CTI サーバー（メイン画面の Start/Stop、ClientHandler の文字プロトコル）
+    // クライアントPC向けの CTI サーバー（メイン画面の Start/Stop、ClientHandler の文字プロトコル）
     public class CtiServerTests
     {
         private static readonly Encoding Sjis = Encoding.GetEncoding("shift_jis");

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ8: FAX の受信・送信と、その通知（FAX サービスのスタンドイン経由）
+    // FAX の受信・送信と、その通知（FAX サービスのスタンドイン経由）
     public class FaxTests
     {
         private const string Known = "0311112222", Unknown = "0399998888";

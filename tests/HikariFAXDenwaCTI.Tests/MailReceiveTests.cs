@@ -8,7 +8,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ7: メール受信（アカウント1～3）
+    // メール受信（アカウント1～3）
     public class MailReceiveTests
     {
         private const string Customer = "kokyaku@example.net";

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ9: メールtoFAX（m2f タイマー）、ジョブ13: FAX送信画面
+    // メールtoFAX（m2f タイマー）と FAX送信画面
     public class MailToFaxTests
     {
         private const string To = "user1@example.com";

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ15: 別のCTIサーバーのデータをコピーする（トレイメニュー「CTIサーバー間データコピー」）。
+    // 別のCTIサーバーのデータをコピーする（トレイメニュー「CTIサーバー間データコピー」）。
     // CTIサーバーはテストの中で起動したプログラム。コピーする側は出力フォルダのコピー（別の exe 名、
     // 別の HOME）を別プロセスで起動し、X の操作（xdotool、トレイは trayer）で使う。コピーが終わると
     // Close と Application.Restart になるので、テストの中では動かせない（Mono ではメッセージループが戻らない）。

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ4: 設定画面、ジョブ5: ステータス・自局番号・クライアントアクセス制限の一覧、ジョブ6: 通知文のテンプレート
+    // 設定画面、ステータス・自局番号・クライアントアクセス制限の一覧、通知文のテンプレート
     public class SettingsWindowTests
     {
         [Fact]

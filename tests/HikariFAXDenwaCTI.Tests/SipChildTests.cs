@@ -11,7 +11,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ10: SIP の子プロセス（pjsua-i386-Win32_FAX.exe スタンドイン）とそのログ
+    // SIP の子プロセス（pjsua-i386-Win32_FAX.exe スタンドイン）とそのログ
     public class SipChildTests
     {
         private static readonly string LogDir = AppRunner.AppDataFolder + "/Logs";

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ2: プログラムの起動と終了
+    // プログラムの起動と終了
     public class StartTests
     {
         [Fact]

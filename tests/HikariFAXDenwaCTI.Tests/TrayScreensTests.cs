@@ -8,7 +8,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // ジョブ11・12・14・16: トレイメニューから開く画面
+    // トレイメニューから開く画面
     public class TrayScreensTests
     {
         [Fact]

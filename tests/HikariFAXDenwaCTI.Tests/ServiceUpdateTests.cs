@@ -5,7 +5,7 @@ using Xunit;
 
 namespace HikariFAXDenwaCTI.Tests
 {
-    // サービスの起動・停止 (001 の Main をそのまま呼ぶ)
+    // サービスの起動・停止 (Hikari_FAX_Denwa_CTI_ServiceUpdate の Main をそのまま呼ぶ)
     public class ServiceUpdateTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "svc_" + Guid.NewGuid().ToString("N"));

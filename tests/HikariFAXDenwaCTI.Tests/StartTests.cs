@@ -48,7 +48,7 @@ namespace HikariFAXDenwaCTI.Tests
         public void SecondCopyIsRefusedWhileOneRuns()
         {
             // 利用者と同じく exe の出力フォルダから、exe と同じ名前の Mono で二つ起動する
-            string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../002_HikariFAXDenwaCTI/bin/Debug/net48"));
+            string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../Hikari_FAX_Denwa_CTI/bin/Debug/net48"));
             string home = Path.Combine(Path.GetTempPath(), "hikari_second_" + Guid.NewGuid().ToString("N"));
             string log = home + "/.config/AGRIMO.JP/ひかりFAX電話CTI/Logs/System_" + DateTime.Now.ToString("yyyyMMdd") + ".log";
             Process first = null, second = null;

@@ -31,7 +31,7 @@ namespace Hikari_FAX_Denwa_CTI
     Encoding ecSjis = Encoding.GetEncoding("shift-jis"); // SJIS
     Decoder sjisDecoder = Encoding.GetEncoding("shift-jis").GetDecoder();
 
-    private Task queryTask = Task.Factory.StartNew(() => { });
+    private Task queryTask = Task.CompletedTask;
 
     public string receive_sql_non_query = "";
 

@@ -350,10 +350,10 @@ namespace Hikari_FAX_Denwa_CTI
 								// The four bytes right after the matched "data" are read as the
 								// chunk size, and result becomes 1 only here.
 								header.dataChankSize = BitConverter.ToInt32(br.ReadBytes(4), 0);
-								// Bytes per second is taken as sampleRate × channel × blockSize.
-								// For a 16000 Hz mono file with blockSize 2 that is 32000, so a
-								// data size of 64000 gives PlayTimeMs 2000.
-								int denominator = header.sampleRate * header.channel * header.blockSize;
+								// Bytes per second is sampleRate × blockSize; blockSize already counts
+								// every channel. For a 16000 Hz stereo file with blockSize 4 that is
+								// 64000, so a data size of 128000 gives PlayTimeMs 2000.
+								int denominator = header.sampleRate * header.blockSize;
 								header.PlayTimeMs = (int)(((double)header.dataChankSize / (double)denominator) * 1000);
 								result = 1;
 								break;

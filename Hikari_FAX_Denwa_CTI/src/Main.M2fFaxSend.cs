@@ -73,7 +73,7 @@ namespace Hikari_FAX_Denwa_CTI
                         m2f_clss.uid = ds.Tables[0].Rows[i]["uid"].ToString();
 
                         //Textを取得
-                        MemoryStream ms = new MemoryStream(Encoding.GetEncoding(Settings.Default.m2f_Cmb_MojiCode).GetBytes(message.TextBody));
+                        MemoryStream ms = new MemoryStream(Encoding.GetEncoding(Settings.Default.m2f_Cmb_MojiCode).GetBytes(message.TextBody ?? ""));
                         StreamReader sr = new StreamReader(ms, Encoding.GetEncoding(Settings.Default.m2f_Cmb_MojiCode));
 
                         // Each line is trimmed, so tags may be indented. The first matching tag

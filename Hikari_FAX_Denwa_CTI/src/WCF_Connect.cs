@@ -36,8 +36,9 @@ namespace Hikari_FAX_Denwa_CTI
         // CTI上のファイルを調査し、ローカルにコピーするかどうか確認する
         public void chk_cti_folder_callback()
         {
-            // RunWorkerAsync throws if the worker is already busy. A second Start press while a
-            // copy runs raises that exception on the UI thread.
+            // RunWorkerAsync throws if the worker is already busy, so a second Start press while a
+            // copy runs is ignored.
+            if (backgroundWorker1.IsBusy) return;
             backgroundWorker1.RunWorkerAsync();
         }
 
@@ -532,9 +533,9 @@ namespace Hikari_FAX_Denwa_CTI
         //Streamからファイルへ保存
         public static void DownloadFileTo(Stream stm, string fileName)
         {
-            // The target directory must already exist. FileStream does not create missing folders,
-            // so a server file in a new subfolder throws DirectoryNotFoundException into the
-            // worker's catch.
+            // FileStream does not create missing folders, so a server file in a new subfolder gets
+            // its folder first.
+            Directory.CreateDirectory(Path.GetDirectoryName(fileName));
             using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
             {
                 int len;

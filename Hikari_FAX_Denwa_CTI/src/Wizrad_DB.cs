@@ -973,9 +973,9 @@ namespace Hikari_FAX_Denwa_CTI
             bool _functionReturnValue = false;
 
             mySqlCeConnection = new SqlCeConnection(strConnectionString);
-            mySqlCeConnection.Open();
             try
             {
+                mySqlCeConnection.Open();
                 string myselectQuery = "SELECT * FROM M_DB_VER WHERE id = '01'";
                 DataSet ds = new DataSet();
                 using (SqlCeDataAdapter da = new SqlCeDataAdapter(myselectQuery, mySqlCeConnection))

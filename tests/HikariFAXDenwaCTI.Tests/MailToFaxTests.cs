@@ -63,6 +63,11 @@ namespace HikariFAXDenwaCTI.Tests
             using (MailServer mail = new MailServer())
             using (AppRunner app = new AppRunner().Start())
             {
+                // 本文が HTML だけのメール（テキストの本文が無い）
+                MimeMessage html = MailServer.Mail("user2@example.com", To, Mark, "");
+                html.Date = DateTimeOffset.Now.AddMinutes(-4);
+                html.Body = new TextPart("html") { Text = "<p>[受信者::FAX番号]0344445555</p>" };
+                mail.Deliver(To, html);
                 mail.Deliver(To, FaxMail("user2@example.com", 3, string.Join("\r\n",
                     "[受信者::名前]山田商店", "[受信者::FAX番号]0311112222", "  [送信者::名前]佐藤", "[送信者::FAX番号]0399998888",
                     "[送信者::会社名]テスト株式会社", @"[送信者::住所]東京都\r\n千代田区", "[送付状::テンプレート名]お知らせ",
@@ -85,9 +90,10 @@ namespace HikariFAXDenwaCTI.Tests
 
                 // 続けて送った二通目は自分の行にジョブが書かれ、一通目の行を上書きしない
                 Assert.NotEqual(row["fax_id"], Sent("0322223333")["fax_id"]);
-                // 添付の無い文書は送れず、失敗として記録される（fax_id が埋まり、次の受信で再送しない）
-                DataRow failed = Db.Rows("SELECT * FROM m2f_rireki WHERE RX_FAX_No IS NULL").Rows[0];
-                Assert.Equal(new object[] { "---------------", "送信失敗", "失敗" }, new[] { "fax_id", "status", "ext_status_code" }.Select(c => failed[c]));
+                // 添付の無い文書と HTML だけのメールは送れず、失敗として記録される（fax_id が埋まり、次の受信で再送しない）
+                DataRow[] failed = Db.Rows("SELECT * FROM m2f_rireki WHERE RX_FAX_No IS NULL").Rows.Cast<DataRow>().ToArray();
+                Assert.Equal(2, failed.Length);
+                Assert.All(failed, f => Assert.Equal(new object[] { "---------------", "送信失敗", "失敗" }, new[] { "fax_id", "status", "ext_status_code" }.Select(c => f[c])));
             }
         }
 

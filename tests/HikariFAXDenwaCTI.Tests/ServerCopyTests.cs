@@ -41,6 +41,9 @@ namespace HikariFAXDenwaCTI.Tests
                     string fax = AppRunner.DataFolder + "/fax/Inbox/0312345678_1.tif";
                     File.WriteAllBytes(fax, Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray());
                     File.SetLastWriteTime(fax, new DateTime(2026, 12, 1, 10, 0, 0));
+                    // コピーする側にまだ無いフォルダのファイル
+                    Directory.CreateDirectory(AppRunner.DataFolder + "/picture/new");
+                    File.WriteAllText(AppRunner.DataFolder + "/picture/new/a.jpg", "new");
                     string sc = new[] { "../../SmartConnectService_FAX/debug", "../../../../../stubs/SmartConnectService_FAX/bin/Debug/net48" }
                         .Select(d => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, d, "SmartConnectService_FAX.exe"))).First(File.Exists);
                     connector = Launch("mono", "\"" + sc + "\" 55315 127.0.0.1", AppRunner.Home, AppRunner.Home);
@@ -81,6 +84,7 @@ namespace HikariFAXDenwaCTI.Tests
                     Assert.Equal(File.ReadAllBytes(fax), File.ReadAllBytes(data + "/fax/Inbox/0312345678_1.tif"));
                     Assert.Equal(new DateTime(2026, 12, 1, 10, 0, 0), File.GetLastWriteTime(data + "/fax/Inbox/0312345678_1.tif"));
                     Assert.False(File.Exists(data + "/picture/local.jpg"));
+                    Assert.Equal("new", File.ReadAllText(data + "/picture/new/a.jpg"));
                     Assert.DoesNotContain(app.Messages, m => m.StartsWith("エラー|"));
 
                     // 間違った接続先（何も待ち受けていないポート）ではサーバーへ接続できない旨を出す

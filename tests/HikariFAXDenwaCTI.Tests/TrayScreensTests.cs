@@ -98,7 +98,9 @@ namespace HikariFAXDenwaCTI.Tests
                 Db.Execute("DELETE FROM m_kokyaku");
 
                 // リストアと初期化はウィザードを直接開く（メニューからだと Yes で Application.Restart がテストのプロセスを再起動する）
-                Wizard(OpenWizard(app), "rbtn_restore", "リストアする内部データベースのバックアップファイルを指定して下さい。", backup);
+                // リストアでは、正しいファイルの後にデータベースでないファイルを選ぶと、欄を空にして次へ進ませない
+                File.WriteAllText(AppRunner.Home + "/not_db.sdf", "これはデータベースではありません。これはデータベースではありません。これはデータベースではありません。");
+                Wizard(OpenWizard(app), "rbtn_restore", "リストアする内部データベースのバックアップファイルを指定して下さい。", backup, AppRunner.Home + "/not_db.sdf");
                 Assert.Equal("ON", AppRunner.Settings.InnorDB_Restore);
                 Assert.Equal(backup, AppRunner.Settings.InnorDB_Restore_FPash);
                 Assert.Equal("127.0.0.1", AppRunner.Settings.IDBR_sip_svr_addr);
@@ -228,14 +230,16 @@ namespace HikariFAXDenwaCTI.Tests
         }
 
         // ウィザードで処理を選び、ファイルを指定して（初期化は無し）最後のページまで進め、閉じる
-        private static void Wizard(Wizrad_DB w, string task, string title, string file)
+        // rejected を渡すと、ファイルの後にそれを選び、断られる（欄が空で次へが押せない）のを確かめてから選び直す
+        private static void Wizard(Wizrad_DB w, string task, string title, string file, string rejected = null)
         {
             AppRunner.UI(w, () => { AppRunner.Field<RadioButton>(w, task).Checked = true; Click(w, "btn_next"); });
-            if (file != null)
+            foreach (string pick in file == null ? new string[0] : rejected == null ? new[] { file } : new[] { file, rejected, file })
             {
                 w.BeginInvoke(new Action(() => Click(w, "btn_sansyou")));
-                FileDialog(title, file);
-                AppRunner.WaitFor(() => AppRunner.UI(w, () => AppRunner.Field<Button>(w, "btn_next").Enabled));
+                FileDialog(title, pick);
+                AppRunner.WaitFor(() => AppRunner.UI(w, () => AppRunner.Field<Button>(w, "btn_next").Enabled == (pick == file)
+                                                              && AppRunner.Field<TextBox>(w, "txt_file_path").Text == (pick == file ? file : "")));
             }
             // リストアは接続設定のページ（バックアップの値を表示）を経て最後のページへ
             for (int i = 0; i < 2 && AppRunner.UI(w, () => AppRunner.Field<Button>(w, "btn_next").Enabled); i++)
